@@ -43,8 +43,7 @@ namespace Arex
 
         /// <summary>
         /// Returns true only if every element compares equal to zero. Negative zero counts as zero,
-        /// and a NaN element makes the result false. The float literal 0.0f widens to an exact 0.0,
-        /// so this is the same as comparing with a double zero.
+        /// and a NaN element makes the result false.
         /// </summary>
         public static Boolean IsZero (this Double[] a)
         {
@@ -63,7 +62,7 @@ namespace Arex
 
             for (Int32 i = 0; i < a.Length; i++)
             {
-                if (a[i] != 0.0f)
+                if (a[i] != 0.0)
                 {
                     return false;
                 }
@@ -121,9 +120,7 @@ namespace Arex
 
             for (Int32 i = 0; i < a.Length; i++)
             {
-                // The float literal 1.0f widens to exactly 1.0, so the result has full double
-                // precision.
-                c[i] = 1.0f / a[i];
+                c[i] = 1.0 / a[i];
             }
 
             return c;
@@ -318,7 +315,7 @@ namespace Arex
             }
 
             // Проверка на деление на 0
-            if (b == 0.0f)
+            if (b == 0.0)
             {
                 throw new DivideByZeroException ();
             }
@@ -459,7 +456,7 @@ namespace Arex
             {
                 for (Int32 j = 0; j < cols; j++)
                 {
-                    c[i][j] = (k < a.Length) ? a[k] : 0.0f;
+                    c[i][j] = (k < a.Length) ? a[k] : 0.0;
                     k++;
                 }
             }
