@@ -378,7 +378,7 @@ namespace Arex
 
             for (Int32 i = 0; i < a.Length; i++)
             {
-                sb.Append (a[i]).Append ('\x0020');
+                sb.Append (a[i]).Append (' ');
             }
 
             return sb.ToString ();
