@@ -608,14 +608,14 @@ namespace Arex
                 throw new ArrayZeroSizeException ();
             }
 
-            Double mean = 0;
+            Double sum = 0;
 
             for (Int32 i = 0; i < a.Length; i++)
             {
-                mean += a[i];
+                sum += a[i];
             }
 
-            return (mean / a.Length);
+            return (sum / a.Length);
         }
         /// <summary>
         /// Starts from the first element, so an array of length 1 returns that element. NaN

@@ -675,16 +675,16 @@ namespace Arex
 
 			// Seeding from a[0][0] handles all-negative data. A NaN in that cell persists, and NaN
 			// elsewhere is ignored.
-			double n = a[0][0];
+			double max = a[0][0];
 			for (int row = 0; row < a.Length; row++)
 			{
 				for (int col = 0; col < a[0].Length; col++)
 				{
-					n = (a[row][col] > n) ? a[row][col] : n;
+					max = (a[row][col] > max) ? a[row][col] : max;
 				}
 			}
 
-			return n;
+			return max;
 		}
 
 		/// <summary>
@@ -704,16 +704,16 @@ namespace Arex
 			}
 
 			// The same rule as Max, with the comparison reversed.
-			double m = a[0][0];
+			double min = a[0][0];
 			for (int row = 0; row < a.Length; row++)
 			{
 				for (int col = 0; col < a[0].Length; col++)
 				{
-					m = (a[row][col] < m) ? a[row][col] : m;
+					min = (a[row][col] < min) ? a[row][col] : min;
 				}
 			}
 
-			return m;
+			return min;
 		}
 
 		///<summary>

@@ -567,14 +567,14 @@ namespace Arex
                 throw new ArrayZeroSizeException ();
             }
 
-            Single mean = 0;
+            Single sum = 0;
 
             for (Int32 i = 0; i < a.Length; i++)
             {
-                mean += a[i];
+                sum += a[i];
             }
 
-            return (mean / a.Length);
+            return (sum / a.Length);
         }
         /// <summary>
         /// The first element is the starting maximum. NaN elements are skipped unless one sits at

@@ -653,16 +653,16 @@ namespace Arex
 
 			// Seeding from a[0][0] works for all-negative data. NaN elements never win the
 			// comparison, but a NaN at a[0][0] stays the result.
-			float n = a[0][0];
+			float max = a[0][0];
 			for (int row = 0; row < a.Length; row++)
 			{
 				for (int col = 0; col < a[0].Length; col++)
 				{
-					n = (a[row][col] > n) ? a[row][col] : n;
+					max = (a[row][col] > max) ? a[row][col] : max;
 				}
 			}
 
-			return n;
+			return max;
 		}
 
 		/// <summary>
@@ -683,16 +683,16 @@ namespace Arex
 
 			// The same seeding rule as Max applies. A NaN at a[0][0] is kept, and NaN elsewhere is
 			// skipped.
-			float m = a[0][0];
+			float min = a[0][0];
 			for (int row = 0; row < a.Length; row++)
 			{
 				for (int col = 0; col < a[0].Length; col++)
 				{
-					m = (a[row][col] < m) ? a[row][col] : m;
+					min = (a[row][col] < min) ? a[row][col] : min;
 				}
 			}
 
-			return m;
+			return min;
 		}
 
 		///<summary>

@@ -626,16 +626,16 @@ namespace Arex
 
 			// Starting from a[0][0] instead of 0 keeps the result correct for arrays whose
 			// elements are all negative.
-			int n = a[0][0];
+			int max = a[0][0];
 			for (int row = 0; row < a.Length; row++)
 			{
 				for (int col = 0; col < a[0].Length; col++)
 				{
-					n = (a[row][col] > n) ? a[row][col] : n;
+					max = (a[row][col] > max) ? a[row][col] : max;
 				}
 			}
 
-			return n;
+			return max;
 		}
 
 		/// <summary>
@@ -654,16 +654,16 @@ namespace Arex
 				throw new ArrayZeroSizeException();
 			}
 
-			int m = a[0][0];
+			int min = a[0][0];
 			for (int row = 0; row < a.Length; row++)
 			{
 				for (int col = 0; col < a[0].Length; col++)
 				{
-					m = (a[row][col] < m) ? a[row][col] : m;
+					min = (a[row][col] < min) ? a[row][col] : min;
 				}
 			}
 
-			return m;
+			return min;
 		}
 
 		///<summary>
